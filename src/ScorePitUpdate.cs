@@ -1,0 +1,68 @@
+using TMPro;
+using UnityEngine;
+
+
+public class ScorePitUpdate : MonoBehaviour
+{
+    public Pose pose;
+    public UIController controler;
+    public int scoreToAdd;
+    public int score;
+    public int marchePositive;
+    public int marcheNegative;
+    public int multiplicateurNegatif;
+
+    public GameObject x2;
+    public GameObject x4;
+    public GameObject x8;
+
+    public SoundManager soundManager;
+
+    public Animator[] animator;
+    // Start is called before the first frame update
+    public void Start()
+    {
+    }
+
+    /// <summary>
+    /// The gaps leave 41 to 59 and above 80 matching no stage, so the previous multiplier and speed
+    /// are kept.
+    /// </summary>
+    public void VerifScore()
+    {
+        if (score < 20)
+        {
+
+            x2.gameObject.SetActive(true);
+
+            x4.gameObject.SetActive(false);
+            x8.gameObject.SetActive(false);
+            multiplicateurNegatif = 2;
+        }
+        else if (score <= 40 && score >= 20)
+        {
+            // Writes into the shared ScriptableObject asset, so the change lasts across scene
+            // reloads and, in the editor, stays in the asset.
+            pose.data.speeds[3] = 4f;
+
+            x2.gameObject.SetActive(false);
+            x4.gameObject.SetActive(true);
+
+            x8.gameObject.SetActive(false);
+            multiplicateurNegatif = 4;
+        }
+        else if (score >= 60 && score <= 80)
+        {
+            pose.data.speeds[3] = 8f;
+
+            for (int i = 0; i < animator.Length; i++)
+            {
+                animator[i].SetBool("SpeedUp", true);
+            }
+            x2.gameObject.SetActive(false);
+            x4.gameObject.SetActive(false);
+            x8.gameObject.SetActive(true);
+            multiplicateurNegatif = 8;
+        }
+    }
+}
