@@ -24,6 +24,15 @@ public class ScorePitUpdate : MonoBehaviour
     {
     }
 
+    // Update is called once per frame: the points queued by Pose go into the score
+    public void Update()
+    {
+        score += scoreToAdd;
+        scoreToAdd = 0;
+        pose.scpreText.text = score.ToString();
+        VerifScore();
+    }
+
     /// <summary>
     /// The gaps leave 41 to 59 and above 80 matching no stage, so the previous multiplier and speed
     /// are kept.

@@ -304,4 +304,19 @@ public class JobTests : SceneTest
         FrameLoop.Run(1f);
         Assert.Equal(-2f, move.transform.position.x);
     }
+
+    [Fact]
+    public void PoseReussie_MonteLeScoreJusquALaFinDeLaPartie()
+    {
+        var pose = ScenePose();
+        pose.PoseReussi();
+        pose.PoseReussi();
+        FrameLoop.Frame(0.0625f);
+        Assert.Equal((70, "70", "x8"), (pose.score.score, pose.scpreText.text, Badge(pose.score)));
+
+        pose.GameReussite();
+        pose.PoseReussi();
+        FrameLoop.Frame(0.0625f);
+        Assert.Equal(70, pose.score.score);
+    }
 }
