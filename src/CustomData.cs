@@ -15,7 +15,7 @@ public class CustomData : ScriptableObject
 
     public void LoadMusiqueOne(int ID)
     {
-        
+        IDMusic = ID;
     }
 
 }

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Both handlers are empty, so the clips are never played.
-/// </summary>
 public class SonBoutonUI : MonoBehaviour
 {
     public AudioClip hoverSound;
@@ -10,11 +7,11 @@ public class SonBoutonUI : MonoBehaviour
 
     public void PlayHoverSound()
     {
-
+        GetComponent<AudioSource>().PlayOneShot(hoverSound);
     }
 
     public void PlayClickSound()
     {
-
+        GetComponent<AudioSource>().PlayOneShot(clickSound);
     }
 }

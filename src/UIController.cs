@@ -87,5 +87,6 @@ public class UIController : MonoBehaviour
 
     public void SonClick()
     {
+        GetComponent<AudioSource>().PlayOneShot(clickSound);
     }
 }

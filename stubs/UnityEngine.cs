@@ -201,9 +201,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying { get; private set; }
+        public readonly List<AudioClip> oneShots = new List<AudioClip>();
         public void Play() => isPlaying = true;
         public void Pause() => isPlaying = false;
         public void Stop() => isPlaying = false;
+        public void PlayOneShot(AudioClip clip) => oneShots.Add(clip);
     }
 
     public class ParticleSystem : Component { }

@@ -319,4 +319,30 @@ public class JobTests : SceneTest
         FrameLoop.Frame(0.0625f);
         Assert.Equal(70, pose.score.score);
     }
+
+    [Fact]
+    public void Boutons_JouentLeurSonSurLeurSource()
+    {
+        var bouton = Add<SonBoutonUI>();
+        var source = bouton.gameObject.AddComponent<AudioSource>();
+        bouton.hoverSound = new AudioClip();
+        bouton.clickSound = new AudioClip();
+        bouton.PlayHoverSound();
+        bouton.PlayClickSound();
+        Assert.Equal(new[] { bouton.hoverSound, bouton.clickSound }, source.oneShots);
+
+        var ui = Add<UIController>();
+        var sourceUi = ui.gameObject.AddComponent<AudioSource>();
+        ui.clickSound = new AudioClip();
+        ui.SonClick();
+        Assert.Equal(new[] { ui.clickSound }, sourceUi.oneShots);
+    }
+
+    [Fact]
+    public void LoadMusiqueOne_RetientLaMusique()
+    {
+        var data = Data();
+        data.LoadMusiqueOne(2);
+        Assert.Equal(2, data.IDMusic);
+    }
 }
