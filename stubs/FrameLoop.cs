@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<(GameObject obj, float time)> destroys = new List<(GameObject, float)>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-        public static float realtime;
+        static float realtime;
 
         public static void Reset()
         {
