@@ -41,6 +41,7 @@ public class ScorePitUpdate : MonoBehaviour
     {
         if (score < 20)
         {
+            pose.data.speeds[3] = 2f;
 
             x2.gameObject.SetActive(true);
 

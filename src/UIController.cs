@@ -20,8 +20,8 @@ public class UIController : MonoBehaviour
 
     public void Pause()
     {
-        // Every menu method toggles the shared isPaused flag instead of setting it, so the flag
-        // only stays right if open and close calls come in pairs.
+        // The menu methods toggle their flag (isPaused, or isCanvasOpen for the options) instead of
+        // setting it, so a flag only stays right if open and close calls come in pairs.
         isPaused = !isPaused;
         menuPause.SetActive(isPaused);
     }
@@ -34,14 +34,14 @@ public class UIController : MonoBehaviour
 
     public void OpenOptions()
     {
-        isPaused = !isPaused;
-        menuOptions.SetActive(isPaused);
+        isCanvasOpen = !isCanvasOpen;
+        menuOptions.SetActive(isCanvasOpen);
     }
 
     public void CloseOptions()
     {
-        isPaused = !isPaused;
-        menuOptions.SetActive(isPaused);
+        isCanvasOpen = !isCanvasOpen;
+        menuOptions.SetActive(isCanvasOpen);
     }
 
     public void QuitApp()

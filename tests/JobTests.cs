@@ -58,6 +58,12 @@ public class JobTests : SceneTest
         Assert.True(ui.menuOptions.activeSelf && !ui.menuPause.activeSelf);
         ui.CloseOptions();
         Assert.False(ui.menuOptions.activeSelf);
+        ui.Pause();
+        ui.OpenOptions();
+        Assert.True(ui.menuOptions.activeSelf && ui.menuPause.activeSelf);
+        ui.CloseOptions();
+        ui.Return();
+        Assert.False(ui.menuOptions.activeSelf || ui.menuPause.activeSelf);
 
         var loaded = new List<Scene>();
         SceneManager.scenesInBuild = new List<string> { "Menu", "Jeu" };
@@ -143,6 +149,10 @@ public class JobTests : SceneTest
         score.VerifScore();
         Assert.Equal(("x8", 8f), (Badge(score), speeds[3]));
         Assert.All(score.animator, a => Assert.True(a.GetBool("SpeedUp")));
+        // Next game, same asset: the speed goes back down with the x2 stage.
+        score.score = 0;
+        score.VerifScore();
+        Assert.Equal(("x2", 2f), (Badge(score), speeds[3]));
     }
 
     [Fact]
