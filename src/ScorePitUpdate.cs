@@ -43,10 +43,10 @@ public class ScorePitUpdate : MonoBehaviour
         {
             pose.data.speeds[3] = 2f;
 
-            x2.gameObject.SetActive(true);
+            x2.SetActive(true);
 
-            x4.gameObject.SetActive(false);
-            x8.gameObject.SetActive(false);
+            x4.SetActive(false);
+            x8.SetActive(false);
             multiplicateurNegatif = 2;
         }
         else if (score <= 40 && score >= 20)
@@ -55,10 +55,10 @@ public class ScorePitUpdate : MonoBehaviour
             // reloads and, in the editor, stays in the asset.
             pose.data.speeds[3] = 4f;
 
-            x2.gameObject.SetActive(false);
-            x4.gameObject.SetActive(true);
+            x2.SetActive(false);
+            x4.SetActive(true);
 
-            x8.gameObject.SetActive(false);
+            x8.SetActive(false);
             multiplicateurNegatif = 4;
         }
         else if (score >= 60 && score <= 80)
@@ -69,9 +69,9 @@ public class ScorePitUpdate : MonoBehaviour
             {
                 animator[i].SetBool("SpeedUp", true);
             }
-            x2.gameObject.SetActive(false);
-            x4.gameObject.SetActive(false);
-            x8.gameObject.SetActive(true);
+            x2.SetActive(false);
+            x4.SetActive(false);
+            x8.SetActive(true);
             multiplicateurNegatif = 8;
         }
     }

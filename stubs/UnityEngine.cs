@@ -40,7 +40,6 @@ namespace UnityEngine
         public Transform transform;
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
-        public GameObject gameObject => this;
 
         public GameObject(string name = "New Game Object")
         {
